@@ -9,9 +9,8 @@ public class GunsActivator : MonoBehaviour {
 	public GameObject player;
 	void Start () {
 
-		// This overwrites any Inspector value, so only the Gun1 branch below ever runs and the
-		// other guns stay as the scene left them.
-		GunNumber = 1;
+		// The gun chosen in the store: 1 to 4 activate Gun1, Gun3, Gun5 and Gun7.
+		GunNumber = PlayerPrefs.GetInt ("gunnumber", 1);
 		if(GunNumber==1){
 			Gun1.SetActive(true);
             

@@ -115,6 +115,10 @@ public class HealthController : MonoBehaviour {
 			I3.color=Color.red;
 			I2.color=Color.red;
 			I1.color=Color.red;
+			// The player is gone: the game is over, once.
+			if (!Pause.Gameover) {
+				gameObject.GetComponent<Pause> ().GameOver ();
+			}
 		}
 	}
 }
