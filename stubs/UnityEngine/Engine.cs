@@ -50,6 +50,7 @@ namespace UnityEngine
 			AudioListener.pause = false;
 			Input.key = null;
 			Quitting = false;
+			Advertisements.Advertisement.isInitialized = false;
 			loadedLevel = pendingLevel = -1;
 		}
 
