@@ -64,6 +64,7 @@ public class JobTests
 	public void SoundAndMusicButtonsFlipFlagsSpritesAndMusic ()
 	{
 		string text = Run ("load MainMenu", "click MainMenuController.sound", "click MainMenuController.more");
+		Assert.True (Get<AudioSource> ("Sounds").isPlaying);
 		Assert.Equal (0, PlayerPrefs.GetInt ("sound"));
 		Assert.Equal ("S_off", Get<Image> ("SoundButton").sprite.name);
 		Assert.DoesNotContain ("PlayClipAtPoint click", text);
