@@ -5,5 +5,9 @@ using UnityEngine;
 Commands.Start ();
 string line;
 while (!Engine.Quitting && (line = Console.ReadLine ()) != null) {
-	Commands.Run (line);
+	try {
+		Commands.Run (line);
+	} catch (Exception e) {
+		Console.WriteLine ("Cannot run '" + line + "': " + e.Message);
+	}
 }
