@@ -33,7 +33,7 @@ namespace UnityEngine
 		internal static bool building;
 		internal static int frameCount, loadedLevel = -1, pendingLevel = -1;
 		internal static AsyncOperation pendingOperation;
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo> ();
 
 		// Ends the current scene and forgets every saved value, as a fresh install would start.
 		public static void Reset ()
@@ -138,7 +138,7 @@ namespace UnityEngine
 
 		internal static MethodInfo Method (Type type, string name, int parameters)
 		{
-			string key = type.FullName + "." + name + "/" + parameters;
+			var key = (type, name, parameters);
 			if (!methods.TryGetValue (key, out MethodInfo m)) {
 				m = type.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 					.FirstOrDefault (mi => mi.Name == name && mi.GetParameters ().Length == parameters);
