@@ -20,9 +20,8 @@ public class HealthBar : MonoBehaviour {
 		HealthWidth = gameObject.GetComponent<RWSP_TargetBunker>().BunkerHealth*Screen.width*.00015f ;
 		if(!ActionCam.activeInHierarchy && Itself.isVisible && !ControllerState){
 		// The bar is hidden while the action camera is active, the mesh is off-screen or the radar
-		// is on. It is drawn 1.3 times wider than the half-width used for centering, so it reaches
-		// further right than left.
-		GUI.DrawTexture(new Rect(HealthbarPos.x - HealthWidth/2, Screen.height - HealthbarPos.y-Screen.height*.055f, HealthWidth*1.3f, Screen.height * .01f), HealthTex);
+		// is on. It is drawn 1.3 times wide and centred over the target.
+		GUI.DrawTexture(new Rect(HealthbarPos.x - HealthWidth*1.3f/2, Screen.height - HealthbarPos.y-Screen.height*.055f, HealthWidth*1.3f, Screen.height * .01f), HealthTex);
 		}
 	}
 }

@@ -27,7 +27,7 @@ public class HealthController : MonoBehaviour {
 			// 45, which turns I10 down to I5 red.
 			float HP = Gun.GetComponent<RWSP_TargetBunker>().BunkerHealth / TotalHealth * 100;
 			// Cells are only ever set red and never restored. At 96% or more nothing changes, and
-			// below 2% the earlier red cells simply stay.
+			// below 10% all ten are red.
 			if(HP>=90 && HP <96){
 				
 				I10.color=Color.red;
@@ -91,7 +91,7 @@ public class HealthController : MonoBehaviour {
 				I4.color=Color.red;
 				I3.color=Color.red;
 				I2.color=Color.red;
-			}else if(HP>=2 && HP <10){
+			}else if(HP <10){
 				
 				I10.color=Color.red;
 				I9.color=Color.red;

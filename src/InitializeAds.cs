@@ -77,6 +77,14 @@ public class InitializeAds : MonoBehaviour {
 
 	}
     
+	// The messaging events are static: this object's handlers leave with it, so a later load of
+	// this scene adds them once.
+	void OnDestroy()
+	{
+		Firebase.Messaging.FirebaseMessaging.TokenReceived -= OnTokenReceived;
+		Firebase.Messaging.FirebaseMessaging.MessageReceived -= OnMessageReceived;
+	}
+
 	static void HandleNotificationOpened(OSNotificationOpenedResult result)
 	{
 		

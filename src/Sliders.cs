@@ -24,7 +24,7 @@ public class Sliders : MonoBehaviour {
 		// The min is 4 and the max is -4, so the left end gives +4.
 		horSliderValue = GUI.HorizontalSlider (new Rect (Screen.width * 0.01f, Screen.height * 0.95f, Screen.width * 0.4f, Screen.height * 0.1f), horSliderValue, 4.0F, -4.0F);
 		verSliderValue = GUI.VerticalSlider (new Rect (Screen.width * 0.95f, Screen.height * 0.25f, Screen.width * 0.1f, Screen.height * 0.4f), verSliderValue, 4.0F, -4.0F);
-		if(horSliderValue != 0){
+		if(horSliderValue != 0 && Pointer != null){
 			// This moves per OnGUI call, not per second. A value of 1 adds 2 units each call.
 			Pointer.transform.position +=  new Vector3 (horSliderValue*2, 0.0f, 0.0f);
 		}

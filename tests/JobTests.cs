@@ -232,7 +232,7 @@ public class JobTests
 		var bar = Assert.Single (Engine.Drawn);
 		Assert.Equal ("HealthTex", bar.Value.name);
 		Assert.Equal (100 * 1920 * 0.00015f * 1.3f, bar.Key.width, 3);
-		Assert.Equal (-10 - 14.4f, bar.Key.x, 3);
+		Assert.Equal (-10 - 18.72f, bar.Key.x, 3);
 		More ("set Fire.RadarState true", "wait 0.02");
 		Assert.Empty (Engine.Drawn);
 		More ("set Fire.RadarState false", "wait 0.02");

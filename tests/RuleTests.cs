@@ -75,7 +75,7 @@ public class RuleTests
 	[InlineData (450, 6)]
 	[InlineData (100, 9)]
 	[InlineData (20, 10)]
-	[InlineData (19, 0)]
+	[InlineData (19, 10)]
 	public void HealthCellsTurnRedByTenths (float health, int red)
 	{
 		Run ("load rocketsScene1");

@@ -76,12 +76,12 @@ namespace Firebase.Messaging
 	{
 		public static event EventHandler<TokenReceivedEventArgs> TokenReceived {
 			add { Console.WriteLine ("FirebaseMessaging.TokenReceived handler added"); }
-			remove { }
+			remove { Console.WriteLine ("FirebaseMessaging.TokenReceived handler removed"); }
 		}
 
 		public static event EventHandler<MessageReceivedEventArgs> MessageReceived {
 			add { Console.WriteLine ("FirebaseMessaging.MessageReceived handler added"); }
-			remove { }
+			remove { Console.WriteLine ("FirebaseMessaging.MessageReceived handler removed"); }
 		}
 	}
 }
