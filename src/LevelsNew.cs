@@ -12,10 +12,10 @@ public class LevelsNew : MonoBehaviour {
 		counterF = 0;
 
 	
-		int totalLs = PlayerPrefs.GetInt ("Levels");
+		int lastUnlocked = PlayerPrefs.GetInt ("Levels");
 		// Entries 0 through the saved "Levels" value are hidden. A missing key reads as 0, which
 		// still unlocks entry 0.
-		for (int i = 0; i <= totalLs; i++) {
+		for (int i = 0; i <= lastUnlocked; i++) {
 			levelss [i].SetActive (false);
 		}
 		Loading.SetActive (false);

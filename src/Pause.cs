@@ -34,7 +34,7 @@ public class Pause : MonoBehaviour
 		{
 		// These flags are static and outlive scene loads, so every level start resets them.
 		winFlag = false;
-						p = false;
+						isPaused = false;
 						Gameover = false;
 						MissionComplete = false;
 
@@ -64,7 +64,7 @@ public class Pause : MonoBehaviour
 				// creeps forward.
 				Invoke ("Stoptime", 0.01f);
 
-				p = true;
+				isPaused = true;
 				AudioListener.pause = true;
 				PauseMenu.SetActive (true);
 				TopBar.SetActive (false);
@@ -90,7 +90,7 @@ public class Pause : MonoBehaviour
 				// speed.
 				Time.timeScale = 1.0f;
 				AudioListener.pause = false;
-				p = false;
+				isPaused = false;
 				PauseMenu.SetActive (false);
 				TopBar.SetActive (true);
 				AdsManager.Instance.hideCSmartBanner ();
@@ -152,16 +152,16 @@ public class Pause : MonoBehaviour
 				{
 					winFlag = true;
 					TopBar.SetActive (false);
-					int t = PlayerPrefs.GetInt ("Levels");
+					int lastUnlocked = PlayerPrefs.GetInt ("Levels");
 					// This unlocks the next level only when the cleared scene matches the saved
 					// progress. For example, scene index 6 with "Levels" at 2 saves 3. Replaying
 					// an older level changes nothing.
-					if (t == Application.loadedLevel - 4) {
-						PlayerPrefs.SetInt ("Levels", t + 1);
+					if (lastUnlocked == Application.loadedLevel - 4) {
+						PlayerPrefs.SetInt ("Levels", lastUnlocked + 1);
 					}
 					MissionCompdialog.SetActive (true);
 					MissionComplete = true;
-					p = true;
+					isPaused = true;
 					isLevelLoadingAd = true;
 					
 					AdsManager.Instance.showUnityInterstital ();
@@ -179,5 +179,5 @@ public void PromoLink()
 /// <summary>
 /// This is true while the pause menu or the completion dialog is up.
 /// </summary>
-public static bool p=false;
+public static bool isPaused=false;
 }
