@@ -26,10 +26,10 @@ public class Turretfire : MonoBehaviour {
 			float distance = Vector3.Distance (transform.position, target.transform.position);
 			
 			RaycastHit hit;
-			Vector3 printray = (target.transform.position - transform.position).normalized;
+			Vector3 direction = (target.transform.position - transform.position).normalized;
 			
 			// When the ray hits nothing, fire keeps its last value.
-			if (Physics.Raycast (transform.position, printray, out hit)) {
+			if (Physics.Raycast (transform.position, direction, out hit)) {
 				if(hit.collider.tag == "Player") {
 					fire = true;
 				} else {
@@ -38,11 +38,10 @@ public class Turretfire : MonoBehaviour {
 			}
 			if (distance < Range && fire) {
 				
-				Vector3 direction = (target.transform.position - transform.position).normalized;
-				float gotplayer = Vector3.Dot (direction,transform.forward);
+				float facing = Vector3.Dot (direction,transform.forward);
 				// A dot product above 0.9 means the player is within about 26 degrees of the
 				// turret's forward direction.
-				if(gotplayer > 0.9f){
+				if(facing > 0.9f){
 					// The turret waits at least delay seconds between shots.
 					if(weapon && t + delay > Time.time) {
 						return;
