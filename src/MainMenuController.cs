@@ -21,10 +21,10 @@ public class MainMenuController : MonoBehaviour {
 		// The cash key is created at 0 on first run, so later reads always find a value.
 		if(!PlayerPrefs.HasKey("cash")){
 
-			PlayerPrefs.SetInt("cash",00);
+			PlayerPrefs.SetInt("cash",0);
 		}
 		if(DollarText){
-			DollarText.text = PlayerPrefs.GetInt("cash",00).ToString();
+			DollarText.text = PlayerPrefs.GetInt("cash",0).ToString();
 		}
 		// A missing key counts as on (1). Any stored value other than 0 or 1 leaves the sprite
 		// unchanged.
@@ -83,7 +83,7 @@ public class MainMenuController : MonoBehaviour {
 	}
 	public void play(){ //this will load the levelselect scene when the play button is clicke
 		if(PlayerPrefs.GetInt("sound",1)==1){
-			AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click, Vector3.zero);
 		}
 		Menu.SetActive(false);
 		loadingpanelF.SetActive(true);
@@ -98,7 +98,7 @@ public class MainMenuController : MonoBehaviour {
 	}
 	public void Dissmissquit(){
 		if(PlayerPrefs.GetInt("sound",1)==1){
-			AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click, Vector3.zero);
 		}
 		Quit = false;
 		quitdialog.SetActive(false);
@@ -106,19 +106,19 @@ public class MainMenuController : MonoBehaviour {
 	}
 	public void QuitApp(){
 		if(PlayerPrefs.GetInt("sound",1)==1){
-			AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click, Vector3.zero);
 		}
 		Application.Quit();
 	}
 	public void more(){
 		if(PlayerPrefs.GetInt("sound",1)==1){
-			AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click, Vector3.zero);
 		}
 		Application.OpenURL("https://play.google.com/store/apps/developer?id=Placeholder+Studio");
 	}
 	public void share(){
 		if(PlayerPrefs.GetInt("sound",1)==1){
-			AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click, Vector3.zero);
 		}
 		Application.OpenURL("https://play.google.com/store/apps/details?id=YOUR_SHARE_APP_ID");
 	}
@@ -149,7 +149,7 @@ public class MainMenuController : MonoBehaviour {
 	}
 	public void HelpScreenDialog(){
 		if(PlayerPrefs.GetInt("sound",1)==1){
-			AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click, Vector3.zero);
 		}
 		Menu.SetActive(false);
 		HelpScreen.SetActive(true);
@@ -160,7 +160,7 @@ public class MainMenuController : MonoBehaviour {
 	}
 	public void back(){
 		if(PlayerPrefs.GetInt("sound",1)==1){
-			AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click, Vector3.zero);
 		}
 		HelpScreen.SetActive(false);
 		Menu.SetActive(true);

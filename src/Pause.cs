@@ -56,7 +56,7 @@ public class Pause : MonoBehaviour
 		
 		public void pause(){
 				if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-						AudioSource.PlayClipAtPoint (click, new Vector3 (0, 0, 0));
+						AudioSource.PlayClipAtPoint (click, Vector3.zero);
 				}
 				
 				TopviewCam.SetActive (false);
@@ -101,7 +101,7 @@ public class Pause : MonoBehaviour
 		
 		public void Resume(){
 				if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-						AudioSource.PlayClipAtPoint (click, new Vector3 (0, 0, 0));
+						AudioSource.PlayClipAtPoint (click, Vector3.zero);
 				}
 				unpause ();
 		}
@@ -110,7 +110,7 @@ public class Pause : MonoBehaviour
 		
 		public void Menu(){
 				if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-						AudioSource.PlayClipAtPoint (click, new Vector3 (0, 0, 0));
+						AudioSource.PlayClipAtPoint (click, Vector3.zero);
 				}
 				unpause ();	
 				Application.LoadLevel ("MainMenu");
@@ -120,7 +120,7 @@ public class Pause : MonoBehaviour
 		public void Restart()
 		{
 				if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-						AudioSource.PlayClipAtPoint (click, new Vector3 (0, 0, 0));
+						AudioSource.PlayClipAtPoint (click, Vector3.zero);
 				}
 				unpause ();
 				Application.LoadLevel (Application.loadedLevel);

@@ -30,6 +30,7 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public static Vector3 zero { get { return new Vector3 (); } }
 		public float magnitude { get { return (float)Math.Sqrt (Dot (this, this)); } }
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this * (1 / m) : new Vector3 (); } }
 
