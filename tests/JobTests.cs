@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// One test a job of ../shared/JOBS.md, run through the start's scenes and commands.
+// One test for each thing a player does, run through the start's scenes and commands.
 public class JobTests
 {
 	[Fact]
