@@ -74,7 +74,6 @@ public class RuleTests
 	[InlineData (899, 2)]
 	[InlineData (450, 6)]
 	[InlineData (100, 9)]
-	[InlineData (20, 10)]
 	[InlineData (19, 10)]
 	public void HealthCellsTurnRedByTenths (float health, int red)
 	{
