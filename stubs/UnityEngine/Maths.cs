@@ -32,7 +32,7 @@ namespace UnityEngine
 
 		public static Vector3 zero { get { return new Vector3 (); } }
 		public float magnitude { get { return (float)Math.Sqrt (Dot (this, this)); } }
-		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this * (1 / m) : new Vector3 (); } }
+		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this * (1 / m) : zero; } }
 
 		public static Vector3 operator + (Vector3 a, Vector3 b)
 		{
